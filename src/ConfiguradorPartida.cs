@@ -227,6 +227,7 @@ public class ConfiguradorPartida : MonoBehaviour
 	        if (i == 8) // Si te pasas de 8 colores vuelves al primero
 	            valor = 0;
 	        array_colores_seleccionados[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("ColorCocheIA_", i + 1), valor);
+	        array_formula_1_ia[i].renderer.material = array_materiales_coches_ia[array_colores_seleccionados[i]];
 	        valor++;
 	    }
 	}

@@ -1,0 +1,16 @@
+using System;
+
+using UnityEngine;
+
+
+
+[Serializable]
+
+public class ControlCochePlayer : MonoBehaviour
+
+{
+
+	public ControlCochePlayer()
+	{
+	}
+}
