@@ -23,10 +23,7 @@ public static class Program
 		for (int i = 1; i <= por_toque * (escena.toques + 2); i++)
 		{
 			bool toque = i % por_toque == 0 && i / por_toque <= escena.toques;
-			if (toque)
-				escena.Frame(escena.ToqueEnBoton());
-			else
-				escena.Frame();
+			escena.Frame(toque ? new[] { escena.ToqueEnBoton() } : new Touch[0]);
 			if (toque)
 				Camara(escena, $"toque {i / por_toque} (t = {Time.time:0.000})");
 		}
