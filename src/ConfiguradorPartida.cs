@@ -1,7 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
-
 using UnityEngine;
 
 
@@ -88,7 +86,7 @@ public class ConfiguradorPartida : MonoBehaviour
 		else if (VariablesGlobales.coche_seleccionado == 9)
 		    prefab_formula_1_player = (GameObject) Resources.Load("Coches_Player/Formula1_Player_9", typeof(GameObject));
 		//Añade el array de color al iniciarse
-		array_materiales_coches_ia = new UnityScript.Lang.Array(8).ToBuiltin(typeof(Material)) as Material[];
+		array_materiales_coches_ia = new Material[8];
 		// Order matters: the colour preferences store indices 0 to 7 into this array.
 		array_materiales_coches_ia[0] = (Material) Resources.Load("MaterialesIA/Rojo", typeof(Material));
 		array_materiales_coches_ia[1] = (Material) Resources.Load("MaterialesIA/Azul", typeof(Material));
@@ -100,7 +98,7 @@ public class ConfiguradorPartida : MonoBehaviour
 		array_materiales_coches_ia[7] = (Material) Resources.Load("MaterialesIA/Verde", typeof(Material));
 		// Twelve grid slots found by name, Punto_1 to Punto_12; the scene must contain all of
 		// them.
-		array_puntos_instanciar_monoplazas = new UnityScript.Lang.Array(12).ToBuiltin(typeof(GameObject)) as GameObject[];
+		array_puntos_instanciar_monoplazas = new GameObject[12];
 		array_puntos_instanciar_monoplazas[0] = GameObject.Find("Punto_1");
 		array_puntos_instanciar_monoplazas[1] = GameObject.Find("Punto_2");
 		array_puntos_instanciar_monoplazas[2] = GameObject.Find("Punto_3");
@@ -120,7 +118,7 @@ public class ConfiguradorPartida : MonoBehaviour
 			indice_posicion_salida_player = UnityEngine.Random.Range(0, 12);
 			player = (GameObject) GameObject.Instantiate(prefab_formula_1_player, array_puntos_instanciar_monoplazas[indice_posicion_salida_player].transform.position, array_puntos_instanciar_monoplazas[indice_posicion_salida_player].transform.rotation);
 			//Establece el array de coches de IA y hace las instantiaciones correspondientes de sus prefabs.
-			array_formula_1_ia = new UnityScript.Lang.Array(11).ToBuiltin(typeof(GameObject)) as GameObject[];
+			array_formula_1_ia = new GameObject[11];
 			int contador = 0;
 			int type_ia;
 			type_ia = default(int);
@@ -152,7 +150,7 @@ public class ConfiguradorPartida : MonoBehaviour
 			{
 			    // Tags Player_IA_0 to Player_IA_10 must be defined in the project, as Unity
 			    // rejects unknown tags.
-			    array_formula_1_ia[i].gameObject.tag = RuntimeServices.op_Addition("Player_IA_", i);
+			    array_formula_1_ia[i].gameObject.tag = "Player_IA_" + i;
 			    array_formula_1_ia[i].gameObject.name = "PlayerIA";
 			}
 			// Torque is set here before the rain adjustment, which subtracts 15 from this value.
@@ -204,14 +202,14 @@ public class ConfiguradorPartida : MonoBehaviour
 	//Establece los nombres de los pilotos
 	public virtual void EstablecerNombresPilotosIA()
 	{
-	    UnityScript.Lang.Array array_nombre_pilotos = new UnityScript.Lang.Array(11);
+	    string[] array_nombre_pilotos = new string[11];
 	    for (int i = 0; i < array_formula_1_ia.Length; i++)
 	    {
 	        // Preference keys are 1-based (NombrePilotoIA_1) while the default name array is
 	        // 0-based.
-	        array_nombre_pilotos[i] = PlayerPrefs.GetString(RuntimeServices.op_Addition("NombrePilotoIA_", i + 1), VariablesGlobales.array_nombres_pilotos_predeterminados[i]);
+	        array_nombre_pilotos[i] = PlayerPrefs.GetString("NombrePilotoIA_" + (i + 1), VariablesGlobales.array_nombres_pilotos_predeterminados[i]);
 	        script_control_monoplaza_ia = (ControlMonoplazaIA) array_formula_1_ia[i].GetComponent("ControlMonoplazaIA");
-	        script_control_monoplaza_ia.SetNombrePiloto((string) array_nombre_pilotos[i]);
+	        script_control_monoplaza_ia.SetNombrePiloto(array_nombre_pilotos[i]);
 	    }
 	}
 
@@ -219,14 +217,14 @@ public class ConfiguradorPartida : MonoBehaviour
 	//Como máximo cada piloto tendrá un color diferente.
 	public virtual void CambiarMaterialesIA()
 	{
-	    array_colores_seleccionados = new UnityScript.Lang.Array(11).ToBuiltin(typeof(int)) as int[];
+	    array_colores_seleccionados = new int[11];
 	    int valor = 0;
 	    // With no saved preferences the eleven cars get colours 0 to 7, then 0, 1, 2.
 	    for (int i = 0; i < 11; i++)
 	    {
 	        if (i == 8) // Si te pasas de 8 colores vuelves al primero
 	            valor = 0;
-	        array_colores_seleccionados[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("ColorCocheIA_", i + 1), valor);
+	        array_colores_seleccionados[i] = PlayerPrefs.GetInt("ColorCocheIA_" + (i + 1), valor);
 	        array_formula_1_ia[i].renderer.material = array_materiales_coches_ia[array_colores_seleccionados[i]];
 	        valor++;
 	    }

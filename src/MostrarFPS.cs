@@ -1,7 +1,5 @@
 using System;
 
-using Boo.Lang.Runtime;
-
 using UnityEngine;
 
 
@@ -77,7 +75,7 @@ public class MostrarFPS : MonoBehaviour
 		if (timeleft <= 0.0f)
 		{
 			timeleft = updateInterval;
-			Frames = RuntimeServices.op_Addition(string.Empty, (accum / frames).ToString("f2"));
+			Frames = (accum / frames).ToString("f2");
 			accum = 0;
 			frames = 0;
 		}
@@ -90,6 +88,6 @@ public class MostrarFPS : MonoBehaviour
 		GUI.skin = MiSkin;
 		GUI.skin.label.normal.textColor = Color.black;
 		GUI.skin.label.fontSize = Screen.width / 40;
-		GUI.Label(new Rect(Posicion_X_FRAMES, Posicion_Y_FRAMES, Ancho_GUI_FRAMES, Alto_GUI_FRAMES), RuntimeServices.op_Addition("FPS : ", Frames));
+		GUI.Label(new Rect(Posicion_X_FRAMES, Posicion_Y_FRAMES, Ancho_GUI_FRAMES, Alto_GUI_FRAMES), "FPS : " + Frames);
 	}
 }
