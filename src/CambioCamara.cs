@@ -54,7 +54,6 @@ public class CambioCamara : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool correcto = true;
 		for(int i = 0; i < Input.touchCount; i++)
 		{
 			if(Input.GetTouch(i).phase == TouchPhase.Began)
@@ -70,7 +69,7 @@ public class CambioCamara : MonoBehaviour
 		
 		// Several touches on the button in one frame still give a single view change, since they
 		// only set one flag.
-		if(boton_cambio_camara_pulsado == correcto)
+		if(boton_cambio_camara_pulsado)
 		{
 			boton_cambio_camara_pulsado = false;
 			CambiarSiguienteVistaCamara();

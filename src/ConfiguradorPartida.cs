@@ -121,7 +121,6 @@ public class ConfiguradorPartida : MonoBehaviour
 			array_formula_1_ia = new GameObject[11];
 			int contador = 0;
 			int type_ia;
-			type_ia = default(int);
 			for (int i = 0; i < array_puntos_instanciar_monoplazas.Length; i++)
 			{
 			    // Each slot draws one of three AI prefabs at random, equally likely.
@@ -131,11 +130,11 @@ public class ConfiguradorPartida : MonoBehaviour
 				    if (contador <= array_formula_1_ia.Length)
 				    {
 				        if (type_ia == 0)
-				            array_formula_1_ia[contador] = (GameObject) GameObject.Instantiate((GameObject) Resources.Load("Coches_IA/Formula1_IA_0", typeof(GameObject)), array_puntos_instanciar_monoplazas[i].transform.position, array_puntos_instanciar_monoplazas[i].transform.rotation);
+				            array_formula_1_ia[contador] = (GameObject) GameObject.Instantiate(Resources.Load("Coches_IA/Formula1_IA_0", typeof(GameObject)), array_puntos_instanciar_monoplazas[i].transform.position, array_puntos_instanciar_monoplazas[i].transform.rotation);
 				        else if (type_ia == 1)
-				            array_formula_1_ia[contador] = (GameObject) GameObject.Instantiate((GameObject) Resources.Load("Coches_IA/Formula1_IA_1", typeof(GameObject)), array_puntos_instanciar_monoplazas[i].transform.position, array_puntos_instanciar_monoplazas[i].transform.rotation);
+				            array_formula_1_ia[contador] = (GameObject) GameObject.Instantiate(Resources.Load("Coches_IA/Formula1_IA_1", typeof(GameObject)), array_puntos_instanciar_monoplazas[i].transform.position, array_puntos_instanciar_monoplazas[i].transform.rotation);
 				        else
-				            array_formula_1_ia[contador] = (GameObject) GameObject.Instantiate((GameObject) Resources.Load("Coches_IA/Formula1_IA_2", typeof(GameObject)), array_puntos_instanciar_monoplazas[i].transform.position, array_puntos_instanciar_monoplazas[i].transform.rotation);
+				            array_formula_1_ia[contador] = (GameObject) GameObject.Instantiate(Resources.Load("Coches_IA/Formula1_IA_2", typeof(GameObject)), array_puntos_instanciar_monoplazas[i].transform.position, array_puntos_instanciar_monoplazas[i].transform.rotation);
 				    }
 				    else
 				    {
@@ -186,7 +185,6 @@ public class ConfiguradorPartida : MonoBehaviour
 	public virtual void AjustarParametrosIA()
 	{
 	    int potencia;
-	    potencia = default(int);
 	    for (int i = 0; i < array_formula_1_ia.Length; i++)
 	    {
 	        script_control_monoplaza_ia = (ControlMonoplazaIA) array_formula_1_ia[i].GetComponent("ControlMonoplazaIA");
