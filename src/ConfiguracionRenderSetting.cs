@@ -44,7 +44,7 @@ public class ConfiguracionRenderSetting : MonoBehaviour
 		    RenderSettings.fog = true;
 		    RenderSettings.ambientLight = iluminacion_color_lluvia;
 		    RenderSettings.skybox = skybox_lluvia;
-		    luz.light.intensity = intensidad_luz_lluvia;
+		    luz.intensity = intensidad_luz_lluvia;
 			if (particulas_lluvia)
 			{
 		    	particulas_lluvia.SetActive(true);
@@ -62,7 +62,7 @@ public class ConfiguracionRenderSetting : MonoBehaviour
 		    RenderSettings.ambientLight = iluminacion_color_despejado;
 		    // Sets the skybox first; Singapore is later handled again for fog.
 		    CambiarSkyBoxSoleado();
-		    luz.light.intensity = intensidad_luz_despejado;
+		    luz.intensity = intensidad_luz_despejado;
 		    // The Singapore track is a night race, so fog is switched off after the common dry
 		    // settings.
 		    if (Application.loadedLevelName == "CIRCUITO_SINGAPUR")
@@ -74,13 +74,13 @@ public class ConfiguracionRenderSetting : MonoBehaviour
 		// bias.
 		if (activar_sombras)
 		{
-		    luz.light.shadows = LightShadows.Soft;
-		    luz.light.shadowStrength = 0.7f;
-		    luz.light.shadowBias = 0;
+		    luz.shadows = LightShadows.Soft;
+		    luz.shadowStrength = 0.7f;
+		    luz.shadowBias = 0;
 		}
 		else
 		{
-			luz.light.shadows = LightShadows.None;
+			luz.shadows = LightShadows.None;
 		}
 	}
 		

@@ -149,8 +149,8 @@ public class ConfiguradorPartida : MonoBehaviour
 			{
 			    // Tags Player_IA_0 to Player_IA_10 must be defined in the project, as Unity
 			    // rejects unknown tags.
-			    array_formula_1_ia[i].gameObject.tag = "Player_IA_" + i;
-			    array_formula_1_ia[i].gameObject.name = "PlayerIA";
+			    array_formula_1_ia[i].tag = "Player_IA_" + i;
+			    array_formula_1_ia[i].name = "PlayerIA";
 			}
 			// Torque is set here before the rain adjustment, which subtracts 15 from this value.
 			AjustarParametrosIA();

@@ -52,7 +52,6 @@ namespace UnityEngine
 			escena.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public Transform transform => (Transform) GetComponent(typeof(Transform));
 		public Renderer renderer => (Renderer) GetComponent(typeof(Renderer));
 
@@ -101,7 +100,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public Light light => (Light) gameObject.GetComponent(typeof(Light));
 
 		// Copia campo a campo, ligada a otro objeto
 		internal Component Copiar(GameObject objeto)
